@@ -1,0 +1,8 @@
+namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
+{
+    public enum DisplayTypes
+    {
+        Tiles,
+        List
+    }
+}

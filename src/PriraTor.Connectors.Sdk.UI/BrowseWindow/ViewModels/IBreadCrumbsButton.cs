@@ -1,0 +1,8 @@
+namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
+{
+    public interface IBreadCrumbsButton
+    {
+        bool Active { get; set; }
+        IViewerItem WrappedViewerItem { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
+{
+    public enum SortTypes
+    {
+        None,
+        ByType,
+        ByName,
+        ById
+    }
+}

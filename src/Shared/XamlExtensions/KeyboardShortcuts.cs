@@ -1,0 +1,60 @@
+using System.ComponentModel;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Markup;
+
+namespace PriraTor.Connectors.Sdk.UI.Shared.XamlExtensions
+{
+  public class ExtendedMouseBinding : MouseBinding
+  {
+    [TypeConverter(typeof(ExtendedMouseGestureConverter))]
+    [ValueSerializer(typeof(MouseGestureValueSerializer))]
+    public override InputGesture Gesture { get => base.Gesture; set => base.Gesture = value; }
+  }
+
+  public class ExtendedMouseGestureConverter : MouseGestureConverter
+  {
+    public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object source)
+    {
+      var s = source.ToString();
+      switch (s)
+      {
+        case "XButton1":
+          return new ExtendedMouseGesture(MouseButton.XButton1);
+        case "XButton2":
+          return new ExtendedMouseGesture(MouseButton.XButton2);
+        default:
+          return base.ConvertFrom(context, culture, source);
+      }
+    }
+  }
+
+  public class ExtendedMouseGesture : MouseGesture
+  {
+    private readonly MouseButton _mouseButton;
+
+    public ExtendedMouseGesture(MouseButton mouseButton)
+    {
+      _mouseButton = mouseButton;
+    }
+
+    public override bool Matches(object targetElement, InputEventArgs inputEventArgs)
+    {
+      if (inputEventArgs.Device is MouseDevice e)
+      {
+        switch (_mouseButton)
+        {
+          case MouseButton.XButton1:
+            if (e.XButton1 == MouseButtonState.Pressed) return true;
+            break;
+          case MouseButton.XButton2:
+            if (e.XButton2 == MouseButtonState.Pressed) return true;
+            break;
+        }
+      }
+
+      return false;
+    }
+  }
+}
