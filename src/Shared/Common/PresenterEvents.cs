@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows.Threading;
 
 namespace PriraTor.Connectors.Sdk.UI.Shared.Common.Presenters
@@ -18,7 +19,7 @@ namespace PriraTor.Connectors.Sdk.UI.Shared.Common.Presenters
       _pubSubs = new Dictionary<string, object>();
     }
 
-    protected PubSubEvent<T> GetPubSub<T>(string name)
+    protected PubSubEvent<T> GetPubSub<T>([CallerMemberName] string name = null)
     {
       if (!_pubSubs.ContainsKey(name))
       {

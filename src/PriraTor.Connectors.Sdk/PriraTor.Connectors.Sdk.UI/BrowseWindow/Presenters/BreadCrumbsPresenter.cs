@@ -125,8 +125,8 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
                 switch(item.ContainerType)
                 {
-                    case Shared.Common.ContainerTypes.SavedSearch:
-                    case Shared.Common.ContainerTypes.SavedSearchManager:
+                    case Shared.Common.ContainerTypes.Root:
+                    case Shared.Common.ContainerTypes.Folder:
                         {
                             newCrumb = new BreadCrumbsButton(item)
                             {
@@ -187,8 +187,8 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
         {
             switch(item.ContainerType)
             {
-                case Shared.Common.ContainerTypes.SavedSearch:
-                case Shared.Common.ContainerTypes.SavedSearchManager:
+                case Shared.Common.ContainerTypes.Root:
+                case Shared.Common.ContainerTypes.Folder:
                     {
                         return new BreadCrumbsButton(item)
                         {

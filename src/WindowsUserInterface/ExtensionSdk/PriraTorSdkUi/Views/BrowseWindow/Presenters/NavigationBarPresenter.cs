@@ -37,6 +37,19 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             UpdateDisplayOption();
         }
 
+        private void VM_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            switch (e.PropertyName)
+            {
+                case nameof(VM.CurrentSortOption):
+                    UpdateSortOption();
+                    break;
+                case nameof(VM.CurrentDisplayOption):
+                    UpdateDisplayOption();
+                    break;
+            }
+        }
+
         private void UpdateSortOption()
         {
             foreach (var option in VM.SortOptions)

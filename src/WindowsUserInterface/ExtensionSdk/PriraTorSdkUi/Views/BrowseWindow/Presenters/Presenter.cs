@@ -1,5 +1,4 @@
 using System.Windows;
-using PriraTor.Connectors.Sdk.UI.BrowseWindow.Common;
 using PriraTor.Connectors.Sdk.UI.Shared.Common.Presenters;
 
 namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
