@@ -32,6 +32,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             };
 
             BreadCrumbsPresenter = new BreadCrumbsPresenter(event_manager);
+            VM.BreadCrumbs = BreadCrumbsPresenter.VM;
             
             PresenterEvents.WindowDataResponse.Subscribe(WindowDataResponseHandler);
 
@@ -140,7 +141,10 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
         public void NavigateRefreshHandler(object args)
         {
-            PresenterEvents.WindowDataRequest.PublishAsync(VM.CurrentItem);
+            if (VM.CurrentItem.ContainerType != Shared.Common.ContainerTypes.SearchResults)
+                PresenterEvents.WindowDataRequest.PublishAsync(VM.CurrentItem);
+            else
+                PresenterEvents.WindowSearchRequest.PublishAsync(VM.CurrentItem);
         }
 
         public void ViewerNavigateDownHandler(IViewerItem items)

@@ -66,6 +66,8 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
             PresenterEvents.ViewerContextMenuRequest.Subscribe(GetViewerContextMenu);
             PresenterEvents.ViewerItemContextMenuRequest.Subscribe(GetViewerItemContextMenu);
+            PresenterEvents.ViewerItemDeleteRequest.Subscribe(BaseMediator.DeleteObjectAsync);
+            PresenterEvents.ViewerItemRenameRequest.Subscribe(BaseMediator.RenameObjectAsync);
         }
 
         public BrowseWindowPresenter(Window parent, object mediator) : this(mediator, parent.Dispatcher)
