@@ -157,7 +157,6 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
                 // And give the result to the the viewer presenter.
                 PresenterEvents.WindowDataResponse.PublishAsync(data_tree);
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (AggregateException ex)
             {
@@ -166,6 +165,10 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+            }
+            finally
+            {
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }
 
@@ -181,7 +184,6 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
                 // And give the result to the the viewer presenter.
                 PresenterEvents.WindowDataResponse.PublishAsync(data_tree);
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (AggregateException ex)
             {
@@ -190,6 +192,10 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+            }
+            finally
+            {
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }
 
@@ -205,7 +211,6 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
 
                 // And give the result to the search bar presenter.
                 PresenterEvents.SearchBarSetScope.PublishAsync(new_scope);
-                PresenterEvents.WindowSetNormal.PublishAsync();
             }
             catch (AggregateException ex)
             {
@@ -214,6 +219,10 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             catch (Exception ex)
             {
                 PresenterEvents.UnhandledException.PublishAsync(ex);
+            }
+            finally
+            {
+                PresenterEvents.WindowSetNormal.PublishAsync();
             }
         }
 
