@@ -41,7 +41,7 @@ namespace PriraTor.Connectors.Sdk.UI.Shared.XamlExtensions
 
     public override bool Matches(object targetElement, InputEventArgs inputEventArgs)
     {
-      if (inputEventArgs.Device is MouseDevice e)
+      if (inputEventArgs is MouseButtonEventArgs args && args.ChangedButton == _mouseButton && args.Device is MouseDevice e)
       {
         switch (_mouseButton)
         {
