@@ -169,10 +169,10 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 // is search result
                 if (newCrumb is BreadCrumbsButtonSearchResults existingCrumb)
                 {
-                    string new_path = ((ViewerItemSearch)item).BaseObject.SearchTerm;
+                    string new_search_term = ((ViewerItemSearch)item).BaseObject.SearchTerm;
 
-                    ((ViewerItemSearch)existingCrumb.WrappedViewerItem).BaseObject.SearchTerm = new_path;
-                    existingCrumb.SetName("", new_path);
+                    ((ViewerItemSearch)existingCrumb.WrappedViewerItem).BaseObject.SearchTerm = new_search_term;
+                    existingCrumb.SetName("", new_search_term);
                 }
             }
 

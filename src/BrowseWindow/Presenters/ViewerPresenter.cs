@@ -147,9 +147,9 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 PresenterEvents.WindowSearchRequest.PublishAsync(VM.CurrentItem);
         }
 
-        public void ViewerNavigateDownHandler(IViewerItem items)
+        public void ViewerNavigateDownHandler(IViewerItem item)
         {
-            ChangePath(items);
+            ChangePath(item);
         }
 
         public void ViewerDisplayHandler(DisplayTypes type)
@@ -191,25 +191,25 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             switch (item.ContainerType)
             {
                 case PriraTor.Connectors.Sdk.UI.Shared.Common.ContainerTypes.Root: //Top Branches
-                    var searchConext = new SearchContext
+                    var rootContext = new SearchContext
                     {
                         Context = item.Tag,
                         ContextId = item.Id
                     };
 
-                    PresenterEvents.SearchBarOverwriteContexts.PublishAsync(searchConext);
+                    PresenterEvents.SearchBarOverwriteContexts.PublishAsync(rootContext);
                     PresenterEvents.ViewerNavigated.PublishAsync(item);
                     break;
 
                 case PriraTor.Connectors.Sdk.UI.Shared.Common.ContainerTypes.Folder:
                     //Need to tell the search engine this folder is selected
-                    var searchConext2 = new SearchContext
+                    var folderContext = new SearchContext
                     {
                         Context = item.Tag,
                         ContextId = item.Id
                     };
 
-                    PresenterEvents.SearchBarAddContext.PublishAsync(searchConext2);
+                    PresenterEvents.SearchBarAddContext.PublishAsync(folderContext);
                     PresenterEvents.ViewerNavigated.PublishAsync(item);
                     break;
 

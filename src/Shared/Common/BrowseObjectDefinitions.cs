@@ -41,15 +41,15 @@ namespace PriraTor.Connectors.Sdk.UI.Shared.Common
 
     private void InternalSync(IEnumerable<BrowseObjectDefinition> other)
     {
-      var removeList0 = new HashSet<int>(_internalDict.Keys);
-      var removeList = new HashSet<int>(removeList0);
+      var previousIds = new HashSet<int>(_internalDict.Keys);
+      var removeList = new HashSet<int>(previousIds);
       removeList.ExceptWith(_internalSet);
 
       var otherSet = new HashSet<int>(other.Select(x => x.Id));
       var otherDictionary = other.ToDictionary(x => x.Id, y => y);
 
       var addList = new HashSet<int>(_internalSet);
-      addList.ExceptWith(removeList0);
+      addList.ExceptWith(previousIds);
       addList.IntersectWith(otherSet);
 
       foreach (var removeId in removeList)

@@ -41,15 +41,15 @@ namespace PriraTor.Connectors.Sdk.UI.Shared.XamlExtensions
 
     public override bool Matches(object targetElement, InputEventArgs inputEventArgs)
     {
-      if (inputEventArgs is MouseButtonEventArgs args && args.ChangedButton == _mouseButton && args.Device is MouseDevice e)
+      if (inputEventArgs is MouseButtonEventArgs args && args.ChangedButton == _mouseButton && args.Device is MouseDevice mouse)
       {
         switch (_mouseButton)
         {
           case MouseButton.XButton1:
-            if (e.XButton1 == MouseButtonState.Pressed) return true;
+            if (mouse.XButton1 == MouseButtonState.Pressed) return true;
             break;
           case MouseButton.XButton2:
-            if (e.XButton2 == MouseButtonState.Pressed) return true;
+            if (mouse.XButton2 == MouseButtonState.Pressed) return true;
             break;
         }
       }

@@ -22,9 +22,9 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.ViewModels
 
         #endregion
 
-        public ViewerOptionSelected(TObject sort_type)
+        public ViewerOptionSelected(TObject option_type)
         {
-            Type = sort_type;
+            Type = option_type;
         }
     }
 
