@@ -121,7 +121,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 // SAVED -> Add Breadcrumb
                 //
 
-                List<IBreadCrumbsButton> newCrumbs = VM.Crumbs.Skip(0).Take(VM.Crumbs.IndexOf(VM.CurrentCrumb) + 1).ToList();
+                List<IBreadCrumbsButton> newCrumbs = VM.Crumbs.Take(VM.Crumbs.IndexOf(VM.CurrentCrumb) + 1).ToList();
 
                 switch(item.ContainerType)
                 {

@@ -29,19 +29,17 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
             PresenterEvents.SearchBarSearchRequest.PublishAsync(VM.Search);
         }
 
-        public void SearchBarAddContextHandler(SearchContext new_parameter)
+        public void SearchBarAddContextHandler(SearchContext search_context)
         {
-            var search_context = new_parameter.Context;
-            VM.Search.SearchContexts[search_context] = new_parameter;
+            VM.Search.SearchContexts[search_context.Context] = search_context;
         }
 
-        public void SearchBarOverwriteContextsHandler(SearchContext new_parameter)
+        public void SearchBarOverwriteContextsHandler(SearchContext search_context)
         {
             VM.Search.SearchContexts.Clear();
-            if (new_parameter?.Context != null)
+            if (search_context?.Context != null)
             {
-                var search_context = new_parameter.Context;
-                VM.Search.SearchContexts[search_context] = new_parameter;
+                VM.Search.SearchContexts[search_context.Context] = search_context;
             }
         }
 

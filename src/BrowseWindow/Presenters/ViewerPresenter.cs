@@ -67,8 +67,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 case (nameof(ViewerViewModel.SelectedItem)):
                     if (VM.SelectedItem != null)
                     {
-                        var si = VM.SelectedItem;
-                        VM.SubmitPermitted = si.CanSelect;
+                        VM.SubmitPermitted = VM.SelectedItem.CanSelect;
                     }
                     else
                     {
@@ -190,7 +189,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
         {
             switch (item.ContainerType)
             {
-                case PriraTor.Connectors.Sdk.UI.Shared.Common.ContainerTypes.Root: //Top Branches
+                case Shared.Common.ContainerTypes.Root: //Top Branches
                     var rootContext = new SearchContext
                     {
                         Context = item.Tag,
@@ -201,7 +200,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                     PresenterEvents.ViewerNavigated.PublishAsync(item);
                     break;
 
-                case PriraTor.Connectors.Sdk.UI.Shared.Common.ContainerTypes.Folder:
+                case Shared.Common.ContainerTypes.Folder:
                     //Need to tell the search engine this folder is selected
                     var folderContext = new SearchContext
                     {
@@ -213,7 +212,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                     PresenterEvents.ViewerNavigated.PublishAsync(item);
                     break;
 
-                case PriraTor.Connectors.Sdk.UI.Shared.Common.ContainerTypes.SearchResults:
+                case Shared.Common.ContainerTypes.SearchResults:
                     PresenterEvents.ViewerNavigated.PublishAsync(item);
                     break;
 

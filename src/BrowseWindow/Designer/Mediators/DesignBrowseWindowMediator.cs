@@ -230,7 +230,6 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Designer.Mediators
 
                 if (inputWindow.ShowDialog() == true)
                 {
-                    var term = ((TextInputWindowViewModel)inputWindow.DataContext).InputTerm;
                     MessageBox.Show("Folder created", "Creation confirmation", MessageBoxButton.OK, MessageBoxImage.Information);
                     Parent.NavigateRefresh();
                     return Task.FromResult(true);
@@ -248,7 +247,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Designer.Mediators
         {
             try
             {
-                var name = ((ViewerItemViewModel<object>) item).Name;
+                var name = item.Name;
                 if (MessageBox.Show("Are you sure you want to delete " + name + "?",
                     "Deletion confirmation",
                     MessageBoxButton.YesNoCancel,
@@ -272,14 +271,13 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Designer.Mediators
         {
             try
             {
-                var name = ((ViewerItemViewModel<object>) item).Name;
+                var name = item.Name;
                 var inputWindow = new TextInputWindow.TextInputWindow();
                 inputWindow.DataContext = new TextInputWindowViewModel(inputWindow, "New name", "Enter a new name")
                 {InputTerm = name};
 
                 if (inputWindow.ShowDialog() == true)
                 {
-                    var term = ((TextInputWindowViewModel)inputWindow.DataContext).InputTerm;
                     MessageBox.Show("Thing renamed", "Renaming confirmation", MessageBoxButton.OK, MessageBoxImage.Information);
                     Parent.NavigateRefresh();
                     return Task.FromResult(true);
@@ -304,8 +302,6 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Designer.Mediators
                 if (browse_item is ViewerItemSearch vis)
                 {
                     var search = vis.BaseObject;
-                    search.SearchContexts.TryGetValue(DesignBrowseTypes.FOLDER, out var context);
-                    _ = context?.ContextId;
                     
                     if (search.Scope.SetEquals(new DesignBrowseTypes(DesignBrowseTypes.FOLDER, DesignBrowseTypes.DOCUMENT)))
                     {
