@@ -136,7 +136,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 }
 
                 var data_tree = await BaseMediator.GotoRootFolderAsync(root_folder_id);
-                // And give the result to the the viewer presenter.
+                // And give the result to the viewer presenter.
                 PresenterEvents.ViewerNavigateDeep.PublishAsync(data_tree);
             }
             catch (Exception ex)
@@ -155,7 +155,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 // Request the data.
                 var data_tree = await BaseMediator.GetDataAsync(item);
 
-                // And give the result to the the viewer presenter.
+                // And give the result to the viewer presenter.
                 PresenterEvents.WindowDataResponse.PublishAsync(data_tree);
             }
             catch (AggregateException ex)
@@ -182,7 +182,7 @@ namespace PriraTor.Connectors.Sdk.UI.BrowseWindow.Presenters
                 // Request the data.
                 var data_tree = await SearchMediator.SearchAsync(item);
 
-                // And give the result to the the viewer presenter.
+                // And give the result to the viewer presenter.
                 PresenterEvents.WindowDataResponse.PublishAsync(data_tree);
             }
             catch (AggregateException ex)
